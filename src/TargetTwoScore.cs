@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class TargetTwoScore : MonoBehaviour
+{
+	public ScoreManager scoreManager;
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// Only objects still tagged Arrow score 2 points.
+		if (other.CompareTag("Arrow"))
+		{
+			scoreManager.AddScore2();
+		}
+		other.tag = string.Empty;
+	}
+	public virtual void Main()
+	{
+	}
+}
