@@ -1,5 +1,5 @@
-// Does Unity's part for the game's one scene: builds it in code, steps the frames with a click in
-// each, delivers each arrow's hit to the ring named by the next argument, and loads the levels.
+// Plays Unity's part: builds the scene, steps frames with a click in each, sends each arrow to the
+// ring named by the next argument, and loads the levels.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,8 +32,6 @@ for (var frame = 1; ; frame++)
 
 public static class Game
 {
-	public const float deltaTime = 0.5f;
-
 	// Builds the scene for Application.loadedLevel and starts its scripts.
 	public static Bow Build()
 	{
@@ -81,10 +79,10 @@ public static class Game
 		}
 	}
 
-	// One frame with a click: Update on each script, then Start on the arrow fired, if any.
+	// One frame with a click; returns the arrow fired, started.
 	public static Arrow Frame()
 	{
-		Time.deltaTime = deltaTime;
+		Time.deltaTime = 0.5f;
 		Input.mouseButtonUp = true;
 		var count = GameObject.scene.Count;
 		Send("Update");
@@ -93,7 +91,6 @@ public static class Game
 		return arrow;
 	}
 
-	// The arrow enters the ring of that many points; any other value misses.
 	public static void Hit(Arrow arrow, string points)
 	{
 		var ring = GameObject.Find("/Target" + points);

@@ -1,5 +1,4 @@
-// Plain stand-in for the Unity engine, the host that loads the game's scripts: only the members that
-// the scripts call, plus what the example needs to play the host. No physics, no rendering.
+// Plain stand-in for the Unity engine: the members the scripts call, and what the host needs.
 using System.Collections.Generic;
 using System.Linq;
 using Quaternion = System.Numerics.Quaternion;
@@ -34,7 +33,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		// The loaded scene's root objects; a new GameObject joins it.
+		// The scene's root objects.
 		public static List<GameObject> scene = new List<GameObject>();
 		public string name;
 		public string tag;
@@ -59,7 +58,6 @@ namespace UnityEngine
 		{
 			return components.OfType<T>().FirstOrDefault();
 		}
-		// Calls the method of that name on each component that has one, as Unity's message system does.
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (var component in components.ToArray())
@@ -162,7 +160,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random random = new System.Random();
-		// Max is excluded, as in Unity's int overload.
 		public static int Range(int min, int max)
 		{
 			return random.Next(min, max);
@@ -171,7 +168,6 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Set by the host for each frame.
 		public static bool mouseButtonUp;
 		public static bool GetMouseButtonUp(int button)
 		{
@@ -188,7 +184,7 @@ namespace UnityEngine
 	{
 		public static int loadedLevel;
 		public static int levelCount = 1;
-		// Tells the host to build the scene again for loadedLevel after this frame.
+		// Tells the host to build the scene again.
 		public static bool isLoadingLevel;
 		public static void LoadLevel(int index)
 		{
