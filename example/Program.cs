@@ -32,7 +32,7 @@ for (var frame = 1; ; frame++)
 
 public static class Game
 {
-	// Builds the scene for Application.loadedLevel and starts its scripts.
+	// Builds the scene (the same for both levels) and starts its scripts.
 	public static Bow Build()
 	{
 		GameObject.scene.Clear();
