@@ -21,9 +21,8 @@ public class Bow : MonoBehaviour
 	public virtual void Start()
 	{
 		gplayer = GameObject.Find("/Player");
-		var pos = UnityEngine.Random.Range(posMin, posMax);
 		var tempPos = gplayer.transform.position;
-		tempPos.x = pos;
+		tempPos.x = UnityEngine.Random.Range(posMin, posMax);
 		gplayer.transform.position = tempPos;
 		hud = GameObject.Find("/_ArrowManager");
 		camera1.camera.enabled = true;
@@ -57,9 +56,8 @@ public class Bow : MonoBehaviour
 		if (countDownTimer <= 0 && posFlag)
 		{
 			// Int overload of Random.Range excludes posMax, so x lands in posMin..posMax-1.
-			var pos = UnityEngine.Random.Range(posMin, posMax);
 			var tempPos = gplayer.transform.position;
-			tempPos.x = pos;
+			tempPos.x = UnityEngine.Random.Range(posMin, posMax);
 			gplayer.transform.position = tempPos;
 			camera1.camera.enabled = true;
 			camera2.camera.enabled = false;
